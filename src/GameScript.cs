@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameScript : MonoBehaviour {
+	public int enemyHits;
+
+	public void onEnemyHit(){
+		enemyHits++;
+	}
+}
