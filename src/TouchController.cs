@@ -34,7 +34,7 @@ public class TouchController : MonoBehaviour {
 			Touch cTouch = Input.GetTouch(0);
 			refreshObjects(cTouch);
 			if(cTouch.phase == TouchPhase.Began){
-				if(shut(cTouch)){
+				if(shoot(cTouch)){
 					pStats.addHitShot();
 				}else{
 					pStats.addShot();
@@ -44,7 +44,7 @@ public class TouchController : MonoBehaviour {
 		
 	}
 	
-	bool shut(Touch cTouch){
+	bool shoot(Touch cTouch){
 		Ray ray = Camera.main.ScreenPointToRay (cTouch.position) ;
 		RaycastHit hit;
 		if (Physics.Raycast(ray, out hit)) {
