@@ -52,7 +52,7 @@ public class TouchController : MonoBehaviour {
 				background.audio.Play();
 				Debug.Log("yay!");
 				hit.collider.gameObject.GetComponent<TargetScript>().killMe();
-				return true;;
+				return true;
 			}
 		}		
 		return false;
